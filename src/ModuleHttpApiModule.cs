@@ -1,0 +1,41 @@
+/*
+ * Registers the HTTP API layer with ABP after the application contracts and ABP MVC modules, adds
+ * this assembly's controllers to MVC, and lets the module's localization resource fall back to ABP
+ * UI texts.
+ */
+using Localization.Resources.AbpUi;
+using QuaviNia.XTime.Module.Localization;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.AspNetCore.Mvc;
+using Volo.Abp.Localization;
+using Volo.Abp.Modularity;
+
+namespace QuaviNia.XTime.Module;
+
+[DependsOn(
+    typeof(ModuleApplicationContractsModule),
+    typeof(AbpAspNetCoreMvcModule))]
+public class ModuleHttpApiModule : AbpModule
+{
+    public override void PreConfigureServices(ServiceConfigurationContext context)
+    {
+        PreConfigure<IMvcBuilder>(mvcBuilder =>
+        {
+            // Runs before services are built; IfNotExists keeps the assembly from being added to
+            // MVC twice.
+            mvcBuilder.AddApplicationPartIfNotExists(typeof(ModuleHttpApiModule).Assembly);
+        });
+    }
+
+    public override void ConfigureServices(ServiceConfigurationContext context)
+    {
+        Configure<AbpLocalizationOptions>(options =>
+        {
+            options.Resources
+                .Get<ModuleResource>()
+                .AddBaseTypes(
+                    typeof(AbpUiResource)
+                );
+        });
+    }
+}
