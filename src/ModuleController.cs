@@ -6,10 +6,14 @@ using Volo.Abp.AspNetCore.Mvc;
 
 namespace QuaviNia.XTime.Module;
 
+/* Inherit your controllers from this class.
+ */
 public abstract class ModuleController : AbpControllerBase
 {
     protected ModuleController()
     {
+        // Localized strings in derived controllers resolve against ModuleResource instead of a
+        // default resource.
         LocalizationResource = typeof(ModuleResource);
     }
 }

@@ -23,6 +23,8 @@ public class ModuleHttpApiModule : AbpModule
         {
             // Runs before services are built; IfNotExists keeps the assembly from being added to
             // MVC twice.
+            // Registers this assembly's controllers with MVC; the IfNotExists check stops a
+            // duplicate part when another module adds it too.
             mvcBuilder.AddApplicationPartIfNotExists(typeof(ModuleHttpApiModule).Assembly);
         });
     }
@@ -31,6 +33,8 @@ public class ModuleHttpApiModule : AbpModule
     {
         Configure<AbpLocalizationOptions>(options =>
         {
+            // Adding AbpUiResource as a base lets keys missing from ModuleResource fall back to
+            // the shared UI texts.
             options.Resources
                 .Get<ModuleResource>()
                 .AddBaseTypes(

@@ -17,7 +17,7 @@ namespace QuaviNia.XTime.Module.Module;
 [Area("module")]
 [Authorize("Module.Admin.Modules")]
 [Route("api/module/admin/modules")]
-public class ModulesAdminController : ModuleController
+public partial class ModulesAdminController : ModuleController
 {
     protected readonly IModulesAdminAppService _modulesAdminAppService;
 
@@ -27,6 +27,7 @@ public class ModulesAdminController : ModuleController
     }
 
     /// <summary>
+    /// 获取功能模块列表
     /// Despite its method name, this serves the feature-modules-list route and returns the list of
     /// modules the caller can use.
     /// </summary>
@@ -37,6 +38,10 @@ public class ModulesAdminController : ModuleController
         return await _modulesAdminAppService.GetFeatureModulesListAsync().ConfigureAwait(false);
     }
 
+    /// <summary>
+    /// GetAsync, GetPageAsync and the feature list need only the class-level policy, so any holder
+    /// can read.
+    /// </summary>
     [HttpGet]
     [Route("{id}")]
     public virtual async Task<ModulesCanUseDto> GetAsync(Guid id)

@@ -5,8 +5,12 @@
  */
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using System;
 using System.Threading.Tasks;
+using Volo.Abp.AspNetCore.Mvc;
 using Volo.Abp;
+using QuaviNia.XTime.Module.Localization;
+using QuaviNia.XTime.Module;
 
 namespace QuaviNia.XTime.Module.Samples;
 
@@ -22,12 +26,19 @@ public class SampleController : ModuleController, ISampleAppService
         _sampleAppService = sampleAppService;
     }
 
+    /// <summary>
+    /// Public endpoint at the base route; it carries no Authorize attribute.
+    /// </summary>
     [HttpGet]
     public async Task<SampleDto> GetAsync()
     {
         return await _sampleAppService.GetAsync().ConfigureAwait(false);
     }
 
+    /// <summary>
+    /// Same call as GetAsync; the only difference is that Authorize rejects anonymous callers
+    /// before it runs.
+    /// </summary>
     [HttpGet]
     [Route ("authorized")]
     [Authorize]

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.Module.Localization;
+
+public class ModuleResource
+{
+}
