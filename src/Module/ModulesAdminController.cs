@@ -28,12 +28,11 @@ public partial class ModulesAdminController : ModuleController
 
     /// <summary>
     /// 获取功能模块列表
-    /// Despite its method name, this serves the feature-modules-list route and returns the list of
-    /// modules the caller can use.
+    /// Serves the feature-modules-list route and returns the list of modules the caller can use.
     /// </summary>
     [HttpGet]
     [Route("feature-modules-list")]
-    public async Task<List<ModulesCanUseDto>> GetChannelTypeListAsync()
+    public async Task<List<ModulesCanUseDto>> GetFeatureModulesListAsync()
     {
         return await _modulesAdminAppService.GetFeatureModulesListAsync().ConfigureAwait(false);
     }
