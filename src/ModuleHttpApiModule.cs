@@ -21,10 +21,8 @@ public class ModuleHttpApiModule : AbpModule
     {
         PreConfigure<IMvcBuilder>(mvcBuilder =>
         {
-            // Runs before services are built; IfNotExists keeps the assembly from being added to
-            // MVC twice.
-            // Registers this assembly's controllers with MVC; the IfNotExists check stops a
-            // duplicate part when another module adds it too.
+            // Runs before services are built. Registers this assembly's controllers with MVC; the
+            // IfNotExists check stops a duplicate part when another module adds it too.
             mvcBuilder.AddApplicationPartIfNotExists(typeof(ModuleHttpApiModule).Assembly);
         });
     }
